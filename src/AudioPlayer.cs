@@ -52,6 +52,23 @@ namespace AudioPlayerWrapper
         }
 
         [HandleProcessCorruptedStateExceptions]
+        public bool play(string sUrl, AUDIO_TYPE eType)
+        {
+            try
+            {
+                if ((m_bInit))
+                {
+                    dt();
+                    m_iPlayerId = Module1.EasyAudioPlayer_Play(sUrl, (int)eType);
+                }
+            }
+            finally
+            {
+            }
+            return m_iPlayerId != 0;
+        }
+
+        [HandleProcessCorruptedStateExceptions]
         public void stop()
         {
             try

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Linq;
+using AudioPlayerWrapper;
+using Xunit;
+
+namespace AudioPlayerWrapper.Tests
+{
+    public class AudioPlayerTests
+    {
+        private readonly StringWriter m_oEngine = new StringWriter();
+
+        public AudioPlayerTests()
+        {
+            Console.SetOut(m_oEngine);
+        }
+
+        /// <summary>
+        /// What the engine was told since the test began, less the once-per-process init line.
+        /// </summary>
+        private string[] engineLines()
+        {
+            return m_oEngine.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries).Where(s => s != "init").ToArray();
+        }
+
+        [Fact]
+        public void playOfFileThenDisposeStopsShutsDownAndUninits()
+        {
+            string sFile = Path.GetTempFileName();
+            try
+            {
+                using (AudioPlayer oPlayer = new AudioPlayer())
+                    Assert.True(oPlayer.play(sFile, AudioPlayer.AUDIO_TYPE.FILE_TYPE));
+                AudioPlayer.AudioPlayerUnInit();
+                string[] aLines = engineLines();
+                string sPlayer = aLines[0].Split(':')[0];
+                Assert.Equal(new[] { sPlayer + ": play " + sFile, sPlayer + ": stop", sPlayer + ": shutdown", "uninit" }, aLines);
+            }
+            finally
+            {
+                File.Delete(sFile);
+            }
+        }
+
+        [Fact]
+        public void urlPlayerTakesVolumePauseAndStop()
+        {
+            using (AudioPlayer oPlayer = new AudioPlayer())
+            {
+                Assert.True(oPlayer.play("http://localhost/song.mp3", AudioPlayer.AUDIO_TYPE.URL_TYPE));
+                oPlayer.setvolume(50);
+                oPlayer.pause();
+                oPlayer.stop();
+                string[] aLines = engineLines();
+                string sPlayer = aLines[0].Split(':')[0];
+                Assert.Equal(new[] { sPlayer + ": play http://localhost/song.mp3", sPlayer + ": volume 0.5", sPlayer + ": pause", sPlayer + ": stop" }, aLines);
+            }
+        }
+
+        [Fact]
+        public void missingFileGivesNoPlayerAndReachesEngineNotAtAll()
+        {
+            using (AudioPlayer oPlayer = new AudioPlayer())
+            {
+                Assert.False(oPlayer.play(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wav"), AudioPlayer.AUDIO_TYPE.FILE_TYPE));
+                oPlayer.setvolume(50);
+                oPlayer.pause();
+                oPlayer.stop();
+                Assert.Empty(engineLines());
+            }
+        }
+    }
+}
