@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using AudioPlayerWrapper;
 using Xunit;
 
 namespace AudioPlayerWrapper.Tests
