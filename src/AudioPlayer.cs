@@ -17,7 +17,7 @@ namespace AudioPlayerWrapper
         /// </summary>
         private UInt64 m_iPlayerId;
         /// <summary>
-        /// Shared by all instances, so the engine is initialized once per process. If init fails,
+        /// Shared by all instances, so the engine is initialized once until uninit. If init fails,
         /// the next constructed player tries again.
         /// </summary>
         private static bool m_bInit = false;
@@ -143,6 +143,7 @@ namespace AudioPlayerWrapper
             try
             {
                 Module1.EasyAudioPlayer_Uninit();
+                m_bInit = false;
             }
             finally
             {

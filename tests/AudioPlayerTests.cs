@@ -15,7 +15,7 @@ namespace AudioPlayerWrapper.Tests
         }
 
         /// <summary>
-        /// What the engine was told since the test began, less the once-per-process init line.
+        /// What the engine was told since the test began, less the engine's init lines.
         /// </summary>
         private string[] engineLines()
         {
@@ -34,6 +34,8 @@ namespace AudioPlayerWrapper.Tests
                 string[] aLines = engineLines();
                 string sPlayer = aLines[0].Split(':')[0];
                 Assert.Equal(new[] { sPlayer + ": play " + sFile, sPlayer + ": stop", sPlayer + ": shutdown", "uninit" }, aLines);
+                new AudioPlayer().Dispose();
+                Assert.EndsWith("uninit" + Environment.NewLine + "init" + Environment.NewLine, m_oEngine.ToString());
             }
             finally
             {
