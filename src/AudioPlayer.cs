@@ -36,7 +36,7 @@ namespace AudioPlayerWrapper
         }
 
         [HandleProcessCorruptedStateExceptions]
-        private void dt()
+        private void release()
         {
             try
             {
@@ -58,7 +58,7 @@ namespace AudioPlayerWrapper
             {
                 if ((m_bInit))
                 {
-                    dt();
+                    release();
                     m_iPlayerId = Module1.EasyAudioPlayer_Play(sUrl, (int)eType);
                 }
             }
@@ -154,7 +154,7 @@ namespace AudioPlayerWrapper
         {
             // Cleanup runs only on the explicit Dispose path. A false argument releases nothing.
             if (A_0)
-                dt();
+                release();
         }
 
         public void Dispose()
