@@ -150,10 +150,10 @@ namespace AudioPlayerWrapper
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
         {
             // Cleanup runs only on the explicit Dispose path. A false argument releases nothing.
-            if (A_0)
+            if (bDisposing)
                 release();
         }
 
