@@ -56,7 +56,7 @@ namespace AudioPlayerWrapper
         {
             try
             {
-                if ((m_bInit))
+                if (m_bInit)
                 {
                     release();
                     m_iPlayerId = Module1.EasyAudioPlayer_Play(sUrl, (int)eType);
@@ -73,7 +73,7 @@ namespace AudioPlayerWrapper
         {
             try
             {
-                if ((m_bInit))
+                if (m_bInit)
                 {
                     UInt64 iPlayerId = m_iPlayerId;
                     if (iPlayerId != 0)
@@ -90,7 +90,7 @@ namespace AudioPlayerWrapper
         {
             try
             {
-                if ((m_bInit))
+                if (m_bInit)
                 {
                     UInt64 iPlayerId = m_iPlayerId;
                     if (iPlayerId != 0)
@@ -107,7 +107,7 @@ namespace AudioPlayerWrapper
         {
             try
             {
-                if ((m_bInit))
+                if (m_bInit)
                 {
                     UInt64 iPlayerId = m_iPlayerId;
                     // Volume is taken as a percent and scaled to a fraction: 50 becomes 0.5 and
